@@ -51,7 +51,7 @@ public class PacketHeader : BasePacket
 
     public PacketHeader(int sampleRate, int channels, int blockSize, int bitRate)
     {
-        bkc = MessageId.ay;
+        bkc = MessageId.u64;
         bkd = (short)channels;
         // The bit rate in bits per second becomes bytes per second, e.g. 128000 / 8 = 16000.
         bkf = bitRate / 8;
@@ -60,7 +60,7 @@ public class PacketHeader : BasePacket
         bke = sampleRate;
         bki = HeaderSize;
         Kind = PacketKind.b;
-        Category = AccessFlags.a;
+        Category = AccessFlags.None;
         Channel = (ushort)blockSize;
         Revision = 1;
         Options = 0;

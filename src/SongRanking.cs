@@ -10,6 +10,7 @@ public partial class SongRanking {
 	private readonly Double computedScore;
 	public readonly Boolean AllTermsMatched;
 	private Double? storedScore;
+	private readonly TrackEntry c;
 
 	internal SongRanking(SearchRequest A_0, TrackEntry A_1) {
 		Track = A_1;

@@ -1,0 +1,5 @@
+public class TrackBase {
+	public string FileName;
+	public string Artist;
+	public string Title;
+}
