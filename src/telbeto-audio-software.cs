@@ -124,12 +124,11 @@ internal interface ILinkTarget
         uint dwFlags);
 
     /// <summary>
-    /// Unlike the other getters this takes the StringBuilder as an out parameter, so the marshaler
-    /// supplies the buffer instead of the caller; cch should still describe the space native code
-    /// may fill.
+    /// Like the other getters this takes a caller-allocated StringBuilder; cch describes the space
+    /// native code may fill.
     /// </summary>
     void GetIconLocation(
-        [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.LPWStr)] out System.Text.StringBuilder pszFile,
+        [System.Runtime.InteropServices.Out, System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.LPWStr)] System.Text.StringBuilder pszFile,
         int cch,
         out int piIcon);
 
@@ -783,10 +782,10 @@ public enum Permissions {
     Share = 0x200,
     Inherited = unchecked((int)0x80000000),
     /// <summary>
-    /// All = 0x800001FF covers Read through Share (0x1FF) plus Inherited; a new permission bit must
+    /// All = 0x800003FF covers Read through Share (0x3FF) plus Inherited; a new permission bit must
     /// also be added into All.
     /// </summary>
-    All = unchecked((int)0x800001FF),
+    All = unchecked((int)0x800003FF),
 }
 
 public interface IValueAccessor {

@@ -99,3 +99,12 @@ public class PacketHeaderTests
         Assert.Equal("55-00-02-00-44-AC-00-00-80-3E-00-00-01-00-00-00-0C-00-01-00-00-00-00-00-A1-01-01-00-00-00", BitConverter.ToString(bytes));
     }
 }
+
+public class PermissionsTests
+{
+    [Fact]
+    public void AllHoldsEveryPermissionUpToShare()
+    {
+        Assert.True(Permissions.All.HasFlag(Permissions.Share | Permissions.Inherited));
+    }
+}
