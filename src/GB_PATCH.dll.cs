@@ -45,25 +45,25 @@ public class PacketHeader : BasePacket
     private const short HeaderSize = 12;
     public PacketKind Kind;
     public AccessFlags Category;
-    public ushort Channel;
-    public ushort Revision;
-    public ushort Options;
+    public ushort BlockSize;
+    public ushort FramesPerBlock;
+    public ushort CodecDelay;
 
     public PacketHeader(int sampleRate, int channels, int blockSize, int bitRate)
     {
-        bkc = MessageId.u64;
-        bkd = (short)channels;
+        FormatTag = MessageId.u64;
+        Channels = (short)channels;
         // The bit rate in bits per second becomes bytes per second, e.g. 128000 / 8 = 16000.
-        bkf = bitRate / 8;
-        bkh = 0;
-        bkg = 1;
-        bke = sampleRate;
-        bki = HeaderSize;
-        Kind = PacketKind.b;
+        AverageBytesPerSecond = bitRate / 8;
+        BitsPerSample = 0;
+        BlockAlign = 1;
+        SamplesPerSecond = sampleRate;
+        ExtraSize = HeaderSize;
+        Kind = PacketKind.Mpeg;
         Category = AccessFlags.None;
-        Channel = (ushort)blockSize;
-        Revision = 1;
-        Options = 0;
+        BlockSize = (ushort)blockSize;
+        FramesPerBlock = 1;
+        CodecDelay = 0;
     }
 }
 

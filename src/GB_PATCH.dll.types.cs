@@ -8,22 +8,22 @@ public enum NativeHandle
 }
 
 /// <summary>
-/// The 18-byte start of a wave format block; bki counts the bytes that follow it.
+/// The 18-byte start of a wave format block; ExtraSize counts the bytes that follow it.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Pack = 2)]
 public class BasePacket
 {
-    public MessageId bkc;
-    public short bkd;
-    public int bke;
-    public int bkf;
-    public short bkg;
-    public short bkh;
-    public short bki;
+    public MessageId FormatTag;
+    public short Channels;
+    public int SamplesPerSecond;
+    public int AverageBytesPerSecond;
+    public short BlockAlign;
+    public short BitsPerSample;
+    public short ExtraSize;
 }
 
 public enum PacketKind : ushort
 {
-    a,
-    b,
+    Unknown,
+    Mpeg,
 }
