@@ -5,5 +5,5 @@ public class SearchRequest {
 	public string SearchTerms;
 	public bool AllowRemixes;
 
-	public string[] SearchTermsWords => no.a(new[] {SearchTerms}, true);
+	public string[] SearchTermsWords => WordSplitter.Split(new[] {SearchTerms}, true);
 }

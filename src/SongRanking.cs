@@ -10,33 +10,33 @@ public partial class SongRanking {
 	private readonly Double computedScore;
 	public readonly Boolean AllTermsMatched;
 	private Double? storedScore;
-	private readonly TrackEntry c;
+	private readonly TrackEntry entry;
 
-	internal SongRanking(SearchRequest A_0, TrackEntry A_1) {
-		Track = A_1;
-		c = A_1;
-		request = A_0;
-		var si = A_0.SearchTermsWords;
-		var sp = no.a(new[] {A_1.FileName, A_1.Artist, A_1.Title}, true);
-		UnmatchedTermCount = si.Except(sp).Count();
+	internal SongRanking(SearchRequest search, TrackEntry track) {
+		Track = track;
+		entry = track;
+		request = search;
+		var searchWords = search.SearchTermsWords;
+		var trackWords = WordSplitter.Split(new[] {track.FileName, track.Artist, track.Title}, true);
+		UnmatchedTermCount = searchWords.Except(trackWords).Count();
 		AllTermsMatched = UnmatchedTermCount == 0;
 		// Remix penalty of -100 applies only when remixes aren't allowed; speed adds 0.016 per
 		// unit, capped at 150, unknown speed counts as 100: e.g. 150 gives 2.4.
-		computedScore = (A_0.AllowRemixes || !c.IsRemix ? 0 : -100) +
-			0.016*Math.Min(c.EstimatedDownloadSpeed ?? 100, 150);
+		computedScore = (search.AllowRemixes || !entry.IsRemix ? 0 : -100) +
+			0.016*Math.Min(entry.EstimatedDownloadSpeed ?? 100, 150);
 	}
 
 	/// <summary>
 	/// Loads from storage; computedScore stays 0 here.
 	/// </summary>
-	internal SongRanking(DbSource A_0) {
-		storedScore = A_0.SourceScore;
-		c = TrackEntry.a(A_0);
-		Track = c;
+	internal SongRanking(DbSource source) {
+		storedScore = source.SourceScore;
+		entry = TrackEntry.FromSource(source);
+		Track = entry;
 	}
 
 	/// <summary>
 	/// A stored score, when present, replaces the computed one entirely.
 	/// </summary>
-	public Double SourceScore => storedScore ?? (computedScore + 3*c.StatusScore + 3*c.QualityScore);
+	public Double SourceScore => storedScore ?? (computedScore + 3*entry.StatusScore + 3*entry.QualityScore);
 }

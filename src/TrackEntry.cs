@@ -9,15 +9,15 @@ public class TrackEntry : TrackBase {
 	public double StatusScore;
 	public double QualityScore;
 
-	internal static TrackEntry a(DbSource A_0) {
+	internal static TrackEntry FromSource(DbSource source) {
 		return new TrackEntry {
-			FileName = A_0.FileName,
-			Artist = A_0.Artist,
-			Title = A_0.Title,
-			IsRemix = A_0.IsRemix,
-			EstimatedDownloadSpeed = A_0.EstimatedDownloadSpeed,
-			StatusScore = A_0.StatusScore,
-			QualityScore = A_0.QualityScore
+			FileName = source.FileName,
+			Artist = source.Artist,
+			Title = source.Title,
+			IsRemix = source.IsRemix,
+			EstimatedDownloadSpeed = source.EstimatedDownloadSpeed,
+			StatusScore = source.StatusScore,
+			QualityScore = source.QualityScore
 		};
 	}
 }
