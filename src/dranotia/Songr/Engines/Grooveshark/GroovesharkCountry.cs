@@ -62,12 +62,11 @@ namespace dranotia.Songr.Engines.Grooveshark
         /// </summary>
         public static GroovesharkCountry Ex_Deserialize(string country)
         {
-            string ts = country;
-            string[] si = ts.Split('-');
+            string[] parts = country.Split('-');
 
             // A leading '-' on a negative value would split into extra parts, so only non-negative
             // values survive a round trip.
-            return new GroovesharkCountry(Convert.ToInt64(si[0]), Convert.ToInt64(si[1]), Convert.ToInt64(si[2]), Convert.ToInt64(si[3]), Convert.ToInt64(si[4]), Convert.ToInt64(si[5]), Convert.ToInt64(si[6]));
+            return new GroovesharkCountry(Convert.ToInt64(parts[0]), Convert.ToInt64(parts[1]), Convert.ToInt64(parts[2]), Convert.ToInt64(parts[3]), Convert.ToInt64(parts[4]), Convert.ToInt64(parts[5]), Convert.ToInt64(parts[6]));
         }
 
         /// <summary>
@@ -79,10 +78,9 @@ namespace dranotia.Songr.Engines.Grooveshark
             // Normalising first keeps non-numeric objects out of the output string.
             FixNumbers();
 
-            string sp = "-";
-            string[] si = { Convert.ToString(CC3), Convert.ToString(DMA), Convert.ToString(CC2), Convert.ToString(ID), Convert.ToString(CC1), Convert.ToString(CC4), Convert.ToString(IPR) };
+            string[] values = { Convert.ToString(CC3), Convert.ToString(DMA), Convert.ToString(CC2), Convert.ToString(ID), Convert.ToString(CC1), Convert.ToString(CC4), Convert.ToString(IPR) };
 
-            return string.Join(sp, si);
+            return string.Join("-", values);
         }
     }
 }

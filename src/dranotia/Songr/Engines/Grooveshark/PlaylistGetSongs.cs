@@ -38,9 +38,9 @@ namespace dranotia.Songr.Engines.Grooveshark
                     // Playlist songs carry their title in Name; it is copied into SongName so
                     // callers can read SongName the same way as for search results. Both value and
                     // value.Songs must be non-null, or this throws.
-                    foreach (SearchArtist.SearchArtistResult ts in _result.Songs)
+                    foreach (SearchArtist.SearchArtistResult song in _result.Songs)
                     {
-                        ts.SongName = ts.Name;
+                        song.SongName = song.Name;
                     }
                 }
             }

@@ -44,9 +44,9 @@ namespace dranotia.Songr.Engines.Grooveshark
                     _result = value;
                     // Copies Name into SongName, as PlaylistGetSongs does. Both value and
                     // value.Songs must be non-null, or this throws.
-                    foreach (SearchArtist.SearchArtistResult ts in _result.Songs)
+                    foreach (SearchArtist.SearchArtistResult song in _result.Songs)
                     {
-                        ts.SongName = ts.Name;
+                        song.SongName = song.Name;
                     }
                 }
             }

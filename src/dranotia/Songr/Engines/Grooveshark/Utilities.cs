@@ -44,10 +44,9 @@ namespace dranotia.Songr.Engines.Grooveshark
             public bool CheckValidationResult(ServicePoint sp, X509Certificate cert, WebRequest request, int problem)
             {
                 if (problem == 0) return true;
-                // The int is widened to long so it can be compared with the long-backed enum. The
-                // signed values keep their sign, so -2146762495 matches CertEXPIRED.
-                long sum = problem;
-                return allowedProblems.Contains((CertificateProblem)sum);
+                // The int keeps its sign when cast to the long-backed enum, so -2146762495 matches
+                // CertEXPIRED.
+                return allowedProblems.Contains((CertificateProblem)problem);
             }
 
             /// <summary>
