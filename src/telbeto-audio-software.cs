@@ -39,7 +39,7 @@ public interface IEditTarget {
     void Window(int start, int count);
 }
 
-public delegate void StatusChangedHandler(object sender, g0 e);
+public delegate void StatusChangedHandler(object sender, StatusChangedEventArgs e);
 
 [System.Runtime.InteropServices.ComImport]
 [System.Runtime.InteropServices.InterfaceType(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIUnknown)]
@@ -47,11 +47,11 @@ public delegate void StatusChangedHandler(object sender, g0 e);
 internal interface IItemBinder
 {
     /// <summary>
-    /// PreserveSig hands the raw HRESULT back as he instead of throwing, so every caller must check
+    /// PreserveSig hands the raw HResult back instead of throwing, so every caller must check
     /// the returned value itself.
     /// </summary>
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
-    he Bind(
+    HResult Bind(
         [System.Runtime.InteropServices.In]
         [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Struct)]
         l0.xl source,
@@ -282,7 +282,7 @@ internal interface IPathResolver
     /// argument's layout has to match what the native method expects.
     /// </summary>
     void BindToHandler(
-        [System.Runtime.InteropServices.In] ag pbc,
+        [System.Runtime.InteropServices.In] System.Runtime.InteropServices.ComTypes.IBindCtx pbc,
         [System.Runtime.InteropServices.In] uint dwMode,
         [System.Runtime.InteropServices.In] gt.c tce,
         out mo ppOutObject,
@@ -312,23 +312,23 @@ public enum ViewMode {
 [System.Runtime.InteropServices.Guid("00000100-0000-0000-C000-000000000046")]
 internal interface IUnknownBridge {
     /// <summary>
-    /// These four methods follow the COM enumerator pattern; each hands back the raw result he
+    /// These four methods follow the COM enumerator pattern; each hands back the raw HResult
     /// rather than throwing.
     /// </summary>
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
-    he Next(
+    HResult Next(
         uint cFetch, 
         ref nint rgVar, 
         ref uint pcFetched); 
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
-    he Skip(uint cFetch);
+    HResult Skip(uint cFetch);
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
-    he Reset();
+    HResult Reset();
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
-    he Clone(out IUnknownBridge ppEnum);
+    HResult Clone(out IUnknownBridge ppEnum);
 }
 
 /// <summary>
@@ -455,26 +455,26 @@ internal interface IPropertyStore
     /// SetValue, SetValue fixes which native method each one calls.
     /// </summary>
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-    he GetValue(
-        ref kp pscid,
-        out ly pvData);
+    HResult GetValue(
+        ref PropertyKey pscid,
+        out PropVariant pvData);
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-    he GetValue(
-        ref kp pscid,
+    HResult GetValue(
+        ref PropertyKey pscid,
         [System.Runtime.InteropServices.Out] ex pv,
-        out ly pvarData);
+        out PropVariant pvarData);
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-    he SetValue(
-        ref kp pscid,
-        ly pvarData);
+    HResult SetValue(
+        ref PropertyKey pscid,
+        PropVariant pvarData);
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-    he SetValue(
-        ref kp pscid,
+    HResult SetValue(
+        ref PropertyKey pscid,
         [System.Runtime.InteropServices.In] ex pv,
-        ly pvarData);
+        PropVariant pvarData);
 }
 
 public enum Alignment {
@@ -735,14 +735,14 @@ internal interface IShellFolder
     void SetTitle([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.LPWStr)] string pwszValue);
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
-    he GetResult(
+    HResult GetResult(
            out uint rid, 
            ref System.Guid interfaceId, 
            [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)]
            out object propertyValue);
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
-    he Open(
+    HResult Open(
            [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.LPWStr)]
            string pwszValue,
            [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)]
@@ -751,7 +751,7 @@ internal interface IShellFolder
     void SetState([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.I4)] ProviderState eResult);
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
-    he Attach([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] oi pctx);
+    HResult Attach([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] oi pctx);
 
     void Begin();
     void Query(
@@ -863,7 +863,7 @@ public enum Scope {
 [System.Runtime.InteropServices.InterfaceType(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIUnknown)]
 internal interface IShellItemHandle : p4 {
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-    new void GetKey(out kp pkey);
+    new void GetKey(out PropertyKey pkey);
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
     new void GetName([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.LPWStr)] out string ppszName);
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
@@ -893,7 +893,7 @@ internal interface IShellItemHandle : p4 {
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
     new void GetMessage([System.Runtime.InteropServices.In] int emsgi, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.LPWStr)] out string ppsz);
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-    new void GetClassId(out b0 clsid);
+    new void GetClassId(out System.Guid clsid);
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
     new void GetStorage(out ns pprsstg, out bm pgrfMode);
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
@@ -903,16 +903,16 @@ internal interface IShellItemHandle : p4 {
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
     new void GetRelativeName([System.Runtime.InteropServices.In] ex pidlOther, [System.Runtime.InteropServices.In] ref m4 key, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.LPWStr)] out string ppszName);
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-    new he Compare([System.Runtime.InteropServices.In] ex pidlOther);
+    new HResult Compare([System.Runtime.InteropServices.In] ex pidlOther);
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
     void GetRelativePath([System.Runtime.InteropServices.In] ex pidlOther, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.LPWStr)] out string ppsz);
 }
 
 public interface IPropertyMapper
 {
-    iw Describe(System.Type type);
+    TypeDescription Describe(System.Type type);
 
-    mj Describe(System.Reflection.PropertyInfo property);
+    PropertyDescription Describe(System.Reflection.PropertyInfo property);
 
     System.Func<object, object> CreateConverter(System.Reflection.PropertyInfo property, System.Type type);
 

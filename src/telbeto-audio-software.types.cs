@@ -8,7 +8,7 @@ public class qn<T0> {
 public class ca {
 }
 
-public class g0 : System.EventArgs {
+public class StatusChangedEventArgs : System.EventArgs {
 }
 
 public class gp {
@@ -17,34 +17,31 @@ public class gp {
 public class ko {
 }
 
-public class iw {
+public class TypeDescription {
 }
 
-public class mj {
+public class PropertyDescription {
 }
 
 public class mt {
 }
 
-enum he {
+enum HResult {
 }
 
-struct kp {
+struct PropertyKey {
 }
 
 class ex {
 }
 
-class ly {
+class PropVariant {
 }
 
 interface oi {
 }
 
 interface mo {
-}
-
-interface ag {
 }
 
 interface p4 {
@@ -63,9 +60,6 @@ enum bm {
 }
 
 enum bd {
-}
-
-enum b0 {
 }
 
 enum m4 {
